@@ -5,7 +5,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Data.SqlClient;
 using System.Windows.Forms;
-using DirectoryGateDO;
 using ActiveDirectoryDO;
 using DirectoryGate.Properties;
 
@@ -209,7 +208,7 @@ namespace DirectoryGate
             bool PropertyIsSelected = false;
             List<string> PropertiesList = new List<string>();
 
-            SqlDataReader PropReader = DirectoryGateDO.DirectoryGateDO.GetAllPropertiesFromDB(m_ADDomainPath);
+            SqlDataReader PropReader = DirectoryGateDO.GetAllPropertiesFromDB(m_ADDomainPath);
             while (PropReader.Read())
             {
                 PropertiesList.Add(PropReader["PropertyName"].ToString());

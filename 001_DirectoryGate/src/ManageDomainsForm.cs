@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Data.SqlClient;
 using System.IO;
 using System.Windows.Forms;
-using DirectoryGateDO;
 
 
 namespace DirectoryGate

@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using DirectoryGateDO;
 using System.Text;
 using System.Collections.Generic;
 using ActiveDirectoryDO;

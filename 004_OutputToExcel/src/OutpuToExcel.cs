@@ -36,6 +36,7 @@ namespace OutputToExcel
             {
                 ExcelApp.Visible = false;
                 ExcelWorkbook = ExcelApp.Workbooks.Add(System.Reflection.Missing.Value);
+                m_InputWorkBook = ExcelWorkbook; // the results workbook is the one CloseNewExcelFile saves and closes
                 if (ExcelWorkbook != null && CreateOutputSheet(ExcelWorkbook, false))
                 {
                     int iSheetsCount = ExcelWorkbook.Sheets.Count;
