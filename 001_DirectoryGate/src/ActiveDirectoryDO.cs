@@ -5,6 +5,9 @@ using System.DirectoryServices;
 using System.Runtime.InteropServices;
 using System.Text;
 using Excel = Microsoft.Office.Interop.Excel;
+using LdapAttribute = Novell.Directory.Ldap.LdapAttribute;
+using LdapConnection = Novell.Directory.Ldap.LdapConnection;
+using LdapEntry = Novell.Directory.Ldap.LdapEntry;
 using OutputToExcel;
 
 namespace ActiveDirectoryDO
@@ -52,11 +55,37 @@ namespace ActiveDirectoryDO
             return ObjectList == (int)ADLists.Groups ? "(objectCategory=Group)" : "(objectCategory=User)";
         }
 
-        private static SearchResultCollection Search(string DomainPath, string Filter)
+        private static SearchResultCollection Search(string DomainPath, string Filter, params string[] Properties)
         {
-            DirectorySearcher Searcher = new DirectorySearcher(GetDomainEntry(DomainPath), Filter);
+            DirectorySearcher Searcher = new DirectorySearcher(GetDomainEntry(DomainPath), Filter, Properties);
             Searcher.SearchScope = SearchScope.Subtree;
             return Searcher.FindAll();
+        }
+
+        /// <summary>The values of one property of a search result (none when it has no such property).</summary>
+        private static List<object> ResultValues(SearchResult Result, string Property)
+        {
+            List<object> Values = new List<object>();
+            if (Result.Properties[Property] != null)
+            {
+                foreach (object Value in Result.Properties[Property])
+                {
+                    Values.Add(Value);
+                }
+            }
+            return Values;
+        }
+
+        /// <summary>
+        /// Reads an entry as the directory holds it, with its attribute names as the schema spells
+        /// them and binary values as bytes, which DirectoryEntry under Mono gives neither.
+        /// </summary>
+        private static LdapEntry ReadEntry(string DomainPath, DirectoryEntry Entry, string[] Attributes)
+        {
+            LdapConnection Connection = new LdapConnection();
+            Connection.Connect(DomainPath.Trim(), LdapConnection.DEFAULT_PORT);
+            try { return Connection.Read(GetString(Entry, "distinguishedName"), Attributes); }
+            finally { Connection.Disconnect(); }
         }
 
         /// <summary>The entry of the object with this sAMAccountName, or null.</summary>
@@ -135,7 +164,7 @@ namespace ActiveDirectoryDO
             {
                 int Control = Convert.ToInt32(Entry.Properties["userAccountControl"].Value ?? 0);
                 Control = Set ? (Control | Flag) : (Control & ~Flag);
-                Entry.Properties["userAccountControl"].Value = Control;
+                Entry.Properties["userAccountControl"].Value = Control.ToString();
             });
         }
 
@@ -151,9 +180,9 @@ namespace ActiveDirectoryDO
             Found.Clear();
             try
             {
-                foreach (SearchResult Result in Search(DomainPath, LdapFilter))
+                foreach (SearchResult Result in Search(DomainPath, LdapFilter, "sAMAccountName"))
                 {
-                    Found.Add(Result.GetDirectoryEntry().Properties["sAMAccountName"].Value.ToString());
+                    Found.Add(ResultValues(Result, "sAMAccountName")[0].ToString());
                 }
             }
             catch (Exception Ex)
@@ -196,24 +225,28 @@ namespace ActiveDirectoryDO
             int ObjectList = SelectedRadio == 1 ? (int)ADLists.Groups : (int)ADLists.Users;
             try
             {
-                SearchResultCollection Results = Search(DomainPath, "(&" + CategoryFilter(ObjectList) + "(" + Attribute + "=" + Value + "))");
+                List<string> Load = new List<string> { "sAMAccountName", DatesField ?? "sAMAccountName" };
+                foreach (string Property in Properties)
+                {
+                    Load.Add(Property);
+                }
+                SearchResultCollection Results = Search(DomainPath, "(&" + CategoryFilter(ObjectList) + "(" + Attribute + "=" + Value + "))", Load.ToArray());
                 if (Results.Count == 0)
                 {
                     NotFound.Add(Name);
                 }
                 foreach (SearchResult Result in Results)
                 {
-                    DirectoryEntry Entry = Result.GetDirectoryEntry();
-                    if (DatesFilter && !InDatesRange(Entry, DatesField, UnformatedDatesFields, From, To))
+                    if (DatesFilter && !InDatesRange(ResultValues(Result, DatesField), DatesField, UnformatedDatesFields, From, To))
                     {
                         continue;
                     }
-                    string ObjectName = GetString(Entry, "sAMAccountName");
+                    string ObjectName = ResultValues(Result, "sAMAccountName")[0].ToString();
                     List<string> Values = new List<string>();
                     foreach (string Property in Properties)
                     {
                         Values.Add("***** " + Property + " *****");
-                        foreach (object PropertyValue in Entry.Properties[Property])
+                        foreach (object PropertyValue in ResultValues(Result, Property))
                         {
                             Values.Add(PropertyValue.ToString());
                         }
@@ -239,13 +272,13 @@ namespace ActiveDirectoryDO
         /// The fields in UnformatedDatesFields hold Windows file times, the others generalized time.
         /// An object without the field is outside every range.
         /// </summary>
-        private static bool InDatesRange(DirectoryEntry Entry, string DatesField, List<string> UnformatedDatesFields, DateTime From, DateTime To)
+        private static bool InDatesRange(List<object> Values, string DatesField, List<string> UnformatedDatesFields, DateTime From, DateTime To)
         {
-            object Value = Entry.Properties[DatesField].Value;
-            if (Value == null)
+            if (Values.Count == 0)
             {
                 return false;
             }
+            object Value = Values[0];
             DateTime Date;
             bool FileTime = false;
             foreach (string Field in UnformatedDatesFields)
@@ -292,9 +325,9 @@ namespace ActiveDirectoryDO
                     return;
                 }
                 List<string> Fields = new List<string>();
-                foreach (string Field in Entry.Properties.PropertyNames)
+                foreach (LdapAttribute Field in ReadEntry(DomainPath, Entry, null).getAttributeSet())
                 {
-                    Fields.Add(Field);
+                    Fields.Add(Field.Name);
                 }
                 DirectoryGateDO.WritePropertiesToDB(Fields, DomainPath);
                 Success = true;
@@ -325,12 +358,12 @@ namespace ActiveDirectoryDO
                     {
                         DirectoryEntry AccountEntry = FindObject(DomainPath, (int)ADLists.Users, Account);
                         string AccountDN = GetString(AccountEntry, "distinguishedName");
-                        bool IsMember = false;
+                        object IsMember = null;
                         foreach (object Member in GroupEntry.Properties["member"])
                         {
-                            IsMember = IsMember || string.Compare(Member.ToString(), AccountDN, true) == 0;
+                            IsMember = string.Compare(Member.ToString(), AccountDN, true) == 0 ? Member : IsMember;
                         }
-                        if (IsMember == Add)
+                        if ((IsMember != null) == Add)
                         {
                             ErrorList.Add("1010");
                             ErrorList.Add(Account + (Add ? " Is Already A Member Of " : " Is Not A Member Of ") + Group);
@@ -341,7 +374,7 @@ namespace ActiveDirectoryDO
                         }
                         else
                         {
-                            GroupEntry.Properties["member"].Remove(AccountDN);
+                            GroupEntry.Properties["member"].Remove(IsMember);
                         }
                     }
                     GroupEntry.CommitChanges();
@@ -371,7 +404,7 @@ namespace ActiveDirectoryDO
                 try
                 {
                     DirectoryEntry GroupEntry = FindObject(DomainPath, (int)ADLists.Groups, Group);
-                    GroupEntry.Properties["member"].Clear();
+                    GroupEntry.Properties["member"].Value = null;
                     GroupEntry.CommitChanges();
                 }
                 catch (Exception Ex)
@@ -457,7 +490,11 @@ namespace ActiveDirectoryDO
         public static List<byte[]> ReadADUserLogonHours(string DomainPath, List<string> Accounts)
         {
             List<byte[]> LogonHours = new List<byte[]>();
-            ChangeAccounts(DomainPath, Accounts, delegate(DirectoryEntry Entry) { LogonHours.Add(Entry.Properties["logonHours"].Value as byte[]); });
+            ChangeAccounts(DomainPath, Accounts, delegate(DirectoryEntry Entry)
+            {
+                LdapAttribute Hours = ReadEntry(DomainPath, Entry, new string[] { "logonHours" }).getAttribute("logonHours");
+                LogonHours.Add(Hours == null ? null : (byte[])(Array)Hours.ByteValue);
+            });
             return LogonHours;
         }
 

@@ -288,16 +288,13 @@ namespace DirectoryGate
 
 
         /// <summary>
-        /// Any domain change resets the date controls. Index 0 skips loading the domain field list.
+        /// Any domain change resets the date controls and loads the domain field list.
         /// </summary>
         private void m_DomainCmbBox_SelectedIndexChanged(object sender, EventArgs e)
         {
             m_DomainADPath = m_DomainCmbBox.SelectedItem.ToString().TrimEnd();
             ClearForm();
-            if (m_DomainCmbBox.SelectedIndex != 0)
-            {
-                CheckFieldsFile();
-            }
+            CheckFieldsFile();
         }
 
 
@@ -1268,7 +1265,7 @@ namespace DirectoryGate
             this.m_GroupNameCB.Name = "m_GroupNameCB";
             this.m_GroupNameCB.Size = new System.Drawing.Size(96, 17);
             this.m_GroupNameCB.TabIndex = 3;
-            this.m_GroupNameCB.Tag = "samAcoountName";
+            this.m_GroupNameCB.Tag = "sAMAccountName";
             this.m_GroupNameCB.Text = "Group Name";
             this.m_GroupNameCB.UseVisualStyleBackColor = true;
             // 

@@ -227,12 +227,15 @@ namespace DirectoryGate
                 
                 if (UsersLst.Count > 0)
                 {
-                    if (m_OpMode == 1)
+                    // Modes 1 to 3 take the field chosen on the form, modes 1 and 2 the typed value;
+                    // the file gives the rest. Those lists were cleared when the domain was chosen
+                    // and are cleared again after each run, so one field and one value are passed.
+                    if (m_OpMode <= 3)
                     {
-                        // Only mode 1 fills the field and value lists here. Those lists were
-                        // cleared when the domain was chosen and are cleared again after each run,
-                        // so a mode 1 run passes exactly one pair.
                         m_XLPropertyLst.Add(m_FieldToUpdate);
+                    }
+                    if (m_OpMode <= 2)
+                    {
                         m_XLDataLst.Add(m_NewValueToStore);
                     }
 
@@ -264,15 +267,7 @@ namespace DirectoryGate
             // m_ADFullPropertyLst. Without this, choosing a domain again would duplicate its
             // properties.
             ResetMembers();
-            // The item at index 0 never loads properties, so the property box keeps whatever it
-            // held before.
-            if (m_DomainCmbBox.SelectedIndex == 0)
-            {
-            }
-            else
-            {
-                CheckFieldsFile();
-            }
+            CheckFieldsFile();
         }
 
         private void m_DomainCmbBox_KeyUp(object sender, KeyEventArgs e)

@@ -64,10 +64,10 @@ public static class HandleError
                 EchoStr = m_FileErrorsList[m_FileErrorsList.Count - 2];
 
                 searching = true;
-                // The list alternates code, text, code, text, so the loop steps by two and
-                // compares only code entries. The search ends at the first match, so when a code
-                // appears more than once the earlier entry wins.
-                for (i = 2; i < m_FileErrorsList.Count && searching; i = i + 2)
+                // The list alternates code, text, code, text, so the loop steps by two from the
+                // first pair and compares only code entries. The search ends at the first match,
+                // so when a code appears more than once the earlier entry wins.
+                for (i = 0; i < m_FileErrorsList.Count && searching; i = i + 2)
                 {
                     if (m_FileErrorsList[i].CompareTo(ErrCode.ToString()) == 0)
                     {

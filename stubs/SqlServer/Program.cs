@@ -27,9 +27,21 @@ namespace SqlServerStub
             int port = args.Length > 1 ? int.Parse(args[1]) : 1433;
             string script = args.Length > 2 ? args[2] : FindScript();
 
+            TcpListener listener = new TcpListener(IPAddress.Loopback, port);
+            try
+            {
+                listener.Start();
+            }
+            catch (SocketException e)
+            {
+                Console.Error.WriteLine("cannot listen on 127.0.0.1:" + port + ": " + e.Message);
+                return 1;
+            }
+
             Database db;
             try
             {
+                Directory.CreateDirectory(Path.GetDirectoryName(dataFile));
                 db = new Database(dataFile, script);
             }
             catch (Exception e)
@@ -37,9 +49,6 @@ namespace SqlServerStub
                 Console.Error.WriteLine("cannot open the data file: " + e.Message);
                 return 1;
             }
-
-            TcpListener listener = new TcpListener(IPAddress.Loopback, port);
-            listener.Start();
             Console.WriteLine("SqlServer stand-in listening on 127.0.0.1:" + port + " data " + dataFile);
             Console.Out.Flush();
 

@@ -90,10 +90,10 @@ namespace SqlServerStub
                     int len = m_Buf[m_Pos++];
                     if (len == 0) return null;
                     byte[] b = Bytes(len);
-                    decimal v = 0, mul = 1;
-                    for (int i = 1; i < len; i++) { v += b[i] * mul; mul *= 256; }
-                    for (int i = 0; i < scale; i++) v /= 10;
-                    return (double)(b[0] == 1 ? v : -v);
+                    byte[] mag = new byte[len - 1];
+                    Buffer.BlockCopy(b, 1, mag, 0, len - 1);
+                    double v = (double)new System.Numerics.BigInteger(mag, true) / Math.Pow(10, scale);
+                    return b[0] == 1 ? v : -v;
                 }
                 case 0x28: // DATEN
                 {
