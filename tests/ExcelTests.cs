@@ -89,17 +89,13 @@ namespace DirectoryGate.Tests
         [Fact]
         public void NewWorkbookIsSavedWithOnlyItsResultsSheet()
         {
-            string home = Path.Combine(Path.GetTempPath(), "dg_home_" + Guid.NewGuid().ToString("N"));
-            string saved = Environment.GetEnvironmentVariable("HOME");
-            Environment.SetEnvironmentVariable("HOME", home);
-            try
-            {
-                OutpuToExcel.CreateNewExcelFile();
-                OutpuToExcel.WriteToExcel(new List<string> { "x" }, "dana", 1);
-                OutpuToExcel.CloseNewExcelFile();
-            }
-            finally { Environment.SetEnvironmentVariable("HOME", saved); }
-            string book = Directory.GetFiles(home, "Book*.xlsx").Single();
+            string documents = Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments);
+            Directory.CreateDirectory(documents);
+            var before = Directory.GetFiles(documents, "Book*.xlsx");
+            OutpuToExcel.CreateNewExcelFile();
+            OutpuToExcel.WriteToExcel(new List<string> { "x" }, "dana", 1);
+            OutpuToExcel.CloseNewExcelFile();
+            string book = Directory.GetFiles(documents, "Book*.xlsx").Except(before).Single();
             using (var read = new XLWorkbook(book))
             {
                 Assert.Equal(new[] { "RESULTS_0" }, read.Worksheets.Select(w => w.Name));
