@@ -32,24 +32,6 @@ namespace ActiveDirectoryDO
             return new DirectoryEntry("LDAP://" + DomainPath.Trim() + "/" + DomainDN, null, null, AuthenticationTypes.Secure);
         }
 
-        private static string EscapeFilter(string Value)
-        {
-            StringBuilder sb = new StringBuilder();
-            foreach (char c in Value)
-            {
-                switch (c)
-                {
-                    case '\\': sb.Append("\\5c"); break;
-                    case '*': sb.Append("\\2a"); break;
-                    case '(': sb.Append("\\28"); break;
-                    case ')': sb.Append("\\29"); break;
-                    case '\0': sb.Append("\\00"); break;
-                    default: sb.Append(c); break;
-                }
-            }
-            return sb.ToString();
-        }
-
         private static string CategoryFilter(int ObjectList)
         {
             return ObjectList == (int)ADLists.Groups ? "(objectCategory=Group)" : "(objectCategory=User)";
@@ -92,7 +74,7 @@ namespace ActiveDirectoryDO
         private static DirectoryEntry FindObject(string DomainPath, int ObjectList, string AccountName)
         {
             SearchResultCollection Results = Search(DomainPath, "(&" + CategoryFilter(ObjectList) +
-                                                    "(sAMAccountName=" + EscapeFilter(AccountName) + "))");
+                                                    "(sAMAccountName=" + DirectoryGate.ManageGroupsMembersForm.EscapeLdapFilterValue(AccountName) + "))");
             return Results.Count > 0 ? Results[0].GetDirectoryEntry() : null;
         }
 
@@ -221,7 +203,7 @@ namespace ActiveDirectoryDO
             {
                 Attribute = m_CommonFields[Attribute];
             }
-            string Value = Partial ? "*" + EscapeFilter(Name) + "*" : EscapeFilter(Name);
+            string Value = Partial ? "*" + DirectoryGate.ManageGroupsMembersForm.EscapeLdapFilterValue(Name) + "*" : DirectoryGate.ManageGroupsMembersForm.EscapeLdapFilterValue(Name);
             int ObjectList = SelectedRadio == 1 ? (int)ADLists.Groups : (int)ADLists.Users;
             try
             {

@@ -100,7 +100,7 @@ namespace DirectoryGate
             string SearchString = "(&(objectCategory=User)(|";
             foreach (string MyStr in m_ObjectsList)
             {
-                SearchString += "(samAccountName=*" + MyStr.Replace("\\", "\\5c").Replace("*", "\\2a").Replace("(", "\\28").Replace(")", "\\29") + "*)";
+                SearchString += "(samAccountName=*" + ManageGroupsMembersForm.EscapeLdapFilterValue(MyStr) + "*)";
             }
             SearchString += "))";
             ActiveDirectoryDO.ActiveDirectoryDO.SearchObjectsInActiveDirectory(m_DomainADPath, (int)ActiveDirectoryDO.ADLists.Users, SearchString, ref m_ObjectsList);

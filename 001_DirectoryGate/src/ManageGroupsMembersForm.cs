@@ -372,7 +372,7 @@ namespace DirectoryGate
         /// <summary>
         /// Escapes the special characters of an LDAP filter value
         /// </summary>
-        private static string EscapeLdapFilterValue(string Value)
+        internal static string EscapeLdapFilterValue(string Value)
         {
             StringBuilder sb = new StringBuilder();
             foreach (char c in Value)
