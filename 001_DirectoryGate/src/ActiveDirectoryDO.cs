@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.DirectoryServices;
 using System.Runtime.InteropServices;
-using System.Text;
 using Excel = Microsoft.Office.Interop.Excel;
 using LdapAttribute = Novell.Directory.Ldap.LdapAttribute;
 using LdapConnection = Novell.Directory.Ldap.LdapConnection;
@@ -502,9 +501,9 @@ namespace ActiveDirectoryDO
             List<DirectoryEntry> Entries = new List<DirectoryEntry>();
             List<string> Fields = new List<string>();
             List<string> NewValues = new List<string>();
-            try
+            for (int i = 0; i < Users.Count; i++)
             {
-                for (int i = 0; i < Users.Count; i++)
+                try
                 {
                     string Field = OpMode == 4 ? ReadInputCell(i + 1, 2) : Properties[0];
                     string NewValue = OpMode >= 3 ? ReadInputCell(i + 1, OpMode == 4 ? 3 : 2) : Values[0];
@@ -519,10 +518,10 @@ namespace ActiveDirectoryDO
                     Fields.Add(Field);
                     NewValues.Add(NewValue);
                 }
-            }
-            catch (Exception Ex)
-            {
-                ComponentError(HandleError.GetUpdateComponenetErrorList, 1018, Ex.ToString());
+                catch (Exception Ex)
+                {
+                    ComponentError(HandleError.GetUpdateComponenetErrorList, 1018, Users[i] + " - " + Ex.ToString());
+                }
             }
             if (OldValues.Count > 0)
             {
