@@ -65,8 +65,13 @@ namespace DirectoryGate.Tests
             {
                 var form = new FieldsRetrieverForm(new Form(), StandIns.Domains());
                 Ui.Click(form, "m_ExecuteBtn_Click");
+                // Picking the domain with the arrow keys keeps it.
+                ComboBox domains = Ui.Get<ComboBox>(form, "m_DomainCmbBox");
+                domains.SelectedItem = StandIns.Domain;
+                Ui.Call(form, "m_DomainCmbBox_KeyUp", domains, new KeyEventArgs(Keys.Down));
+                Assert.Equal(StandIns.Domain, domains.SelectedItem);
             });
-            Assert.Contains(seen, s => s.StartsWith("ERROR: ERROR CODE 1020 - "));
+            Assert.Equal(new[] { "1020" }, Codes(seen));
         }
 
         [Fact]
@@ -108,6 +113,9 @@ namespace DirectoryGate.Tests
                 Ui.Click(form, "m_CancelBtn_Click");
                 Ui.Click(sub, "m_ExitBtn_Click");
             }, f => StandIns.AnswerDatabaseDialog(f, false));
+            // Closing the page writes what went wrong to its log.
+            string log = new System.IO.DirectoryInfo(StandIns.Logs).GetFiles("ComponentGroupsMembersLog_*.txt").OrderBy(f => f.LastWriteTime).Last().FullName;
+            Assert.Contains("1023", System.IO.File.ReadAllText(log));
             // The confirmation list is closed without confirming: 1027, and nothing changes.
             Assert.Equal(new[] { "ObjectsPresentationForm", "ObjectsPresentationForm", "1027" }, Codes(seen).Take(3));
             Assert.DoesNotContain(Read("dana", "memberOf"), g => g.StartsWith("cn=Sales", StringComparison.OrdinalIgnoreCase));

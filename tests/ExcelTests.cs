@@ -47,7 +47,7 @@ namespace DirectoryGate.Tests
         {
             string path = Workbook(Rows("dana", "rina", "12345"));
             var logins = new List<string>();
-            OutpuToExcel.ConnectExcelFile(path, ref logins);
+            Assert.Empty(Ui.Run(() => OutpuToExcel.ConnectExcelFile(path, ref logins)));
             Assert.Equal(new[] { "dana", "rina", "12345" }, logins);
             OutpuToExcel.WriteToExcel(new List<string> { "***** mail *****", "dana@localhost", "cn=Admins,ou=Groups,dc=localhost" }, "dana", 1);
             OutpuToExcel.CloseNewExcelFile();
@@ -68,7 +68,7 @@ namespace DirectoryGate.Tests
         {
             string path = Workbook(Rows("dana"), "RESULTS_0", "RESULTS_3");
             var logins = new List<string>();
-            OutpuToExcel.ConnectExcelFile(path, ref logins);
+            Ui.Run(() => OutpuToExcel.ConnectExcelFile(path, ref logins));
             OutpuToExcel.StopProcess();
             using (var book = new XLWorkbook(path))
             {

@@ -52,7 +52,58 @@ namespace DirectoryGate.Tests
             Assert.StartsWith("INFORMATION: INFORMATIONAL CODE 2002 - ", seen[1]);
             Assert.True(seen[0].Length > "ERROR: ERROR CODE 1001 - ".Length);
             // An unknown number shows the last loaded text, with no title.
-            Assert.StartsWith(": ", seen[2]);
+            Assert.Equal(": The account option could not be changed in the directory.", seen[2]);
+            // With no list loaded, every number tells that the list could not be loaded.
+            DirectoryGateDO.CStr = "Data Source=127.0.0.1,1";
+            seen = Ui.Run(() => { HandleError.LoadErrorMsgs(); HandleError.ShowError(1001); });
+            StandIns.Connect();
+            Assert.Equal(new[] { "ERROR: ERROR CODE 9999 - Can Not Load Errors List!", "ERROR: ERROR CODE 9999 - Can Not Load Errors List!" }, seen);
+        }
+
+        [Fact]
+        public void PagesGiveBackTheirDatabaseConnections()
+        {
+            StandIns.Connect(1);
+            var domains = StandIns.Domains();
+            try
+            {
+                Ui.Run(() =>
+                {
+                    MainForm main = new MainForm();
+                    for (int i = 0; i < 2; i++)
+                    {
+                        Assert.True(DirectoryGateDO.CheckDBConnection());
+                        HandleError.LoadErrorMsgs();
+                        Ui.Call(main, "InitDomainList");
+                        var query = QueryForm.CreateInstance(main, domains);
+                        Ui.Get<ComboBox>(query, "m_DomainCmbBox").SelectedItem = StandIns.Domain;
+                        Ui.Click(query, "m_ExitBtn_Click");
+                        var edit = ManageDomainsForm.CreateInstance(main, ref domains);
+                        Ui.Get<RadioButton>(edit, "m_EditDomainRB").Checked = true;
+                        Ui.Click(edit, "m_ExitBtn_Click");
+                        var chosen = new System.Collections.Specialized.StringCollection();
+                        new FieldsSelectionForm(ref chosen, StandIns.Domain).Dispose();
+                        new FieldsRetrieverForm(main, domains).Dispose();
+                        var sub = UpdateSubMenu.CreateInstance(main, domains);
+                        var update = UpdateUserDetailsForm.CreateInstance(sub, domains);
+                        Ui.Get<ComboBox>(update, "m_DomainCmbBox").SelectedItem = StandIns.Domain;
+                        Ui.Click(update, "m_ExitBtn_Click");
+                        Ui.Click(ManageAccountOptions.CreateInstance(sub, domains), "m_CancelBtn_Click");
+                        Ui.Click(ManageGroupsMembersForm.CreateInstance(sub, domains), "m_CancelBtn_Click");
+                        Ui.Click(sub, "m_ExitBtn_Click");
+                        // The older database class, on the same database.
+                        var old = new SPFunctions();
+                        typeof(SPFunctions).GetProperty("m_CStr", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(old, DirectoryGateDO.CStr);
+                        old.GetDomainsFromDB().Close();
+                        old.GetErrorsFromDB().Close();
+                        old.GetAllPropertiesFromDB(StandIns.Domain).Close();
+                        old.GetDatesPropertiesFromDB().Close();
+                        old.GetUnformatedDatesPropertiesFromDB().Close();
+                        old.GetDefaultDomain().Close();
+                    }
+                }, f => StandIns.AnswerDatabaseDialog(f, false));
+            }
+            finally { StandIns.Connect(); }
         }
 
         [Fact]
@@ -102,6 +153,32 @@ namespace DirectoryGate.Tests
                 Ui.Click(query, "m_ExitBtn_Click");
             });
             DirectoryGateDO.ChangeDomainDefaultStatus(StandIns.Domain, true);
+        }
+
+        [Fact]
+        public void PagesClosedWithTheWindowButtonOpenAgain()
+        {
+            var seen = Ui.Run(() =>
+            {
+                MainForm main = new MainForm();
+                main.Show();
+                for (int i = 0; i < 2; i++)
+                {
+                    Ui.Click(main, "m_EditDomLstBtn_Click");
+                    Ui.Click(main, "m_QueryFormBtn_Click");
+                    Ui.Click(main, "m_UpdateFormBtn_Click");
+                    UpdateSubMenu sub = Application.OpenForms.OfType<UpdateSubMenu>().Single(f => f.Owner == main);
+                    Ui.Click(sub, "m_UpdateUserBtn_Click");
+                    Ui.Click(sub, "m_MngGrpMmbrsBtn_Click");
+                    Ui.Click(sub, "m_MngAcntCntrlBtn_Click");
+                    var pages = Application.OpenForms.Cast<Form>().Where(f => f.Owner == main || f.Owner == sub).ToList();
+                    Assert.Equal(5, pages.Count(f => f.Visible));
+                    // Each page is closed as its window's close button does.
+                    pages.ForEach(f => f.Close());
+                }
+                main.Close();
+            }, f => StandIns.AnswerDatabaseDialog(f, true));
+            Assert.Equal(2, seen.Count(s => s.EndsWith(": ManageDomainsForm")));
         }
 
         [Fact]

@@ -41,6 +41,12 @@ namespace DirectoryGate.Tests
                 Ui.Get<ComboBox>(query, "m_CompareFieldsCmbBox").SelectedItem = "sAMAccountName";
                 StringCollection properties = Ui.Get<StringCollection>(query, "m_SelectedProperties");
                 properties.AddRange(new[] { "displayName", "mail", "memberOf" });
+                // A date field picked in Fields Selection and then dropped leaves no date filter behind.
+                properties.Add("whenCreated");
+                Ui.Call(query, "m_DynamicFieldForm_MouseClick", null, null);
+                Ui.Get<CheckBox>(query, "m_SetDatesSelectCB").Checked = true;
+                properties.Remove("whenCreated");
+                Ui.Call(query, "m_DynamicFieldForm_MouseClick", null, null);
                 Ui.Get<CheckBox>(query, "m_HTMLReport").Checked = true;
                 Ui.Click(query, "m_ExecuteBtn_Click");
                 Ui.Click(query, "m_ExitBtn_Click");
@@ -62,6 +68,30 @@ namespace DirectoryGate.Tests
             Assert.Contains("Dana Levi", File.ReadAllText(report));
             string notFound = now.Single(l => l.StartsWith("notepad.exe ")).Substring(12);
             Assert.Contains("ghost", File.ReadAllLines(notFound));
+        }
+
+        [Fact]
+        public void GroupQueryWritesTheGroupNames()
+        {
+            string documents = Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments);
+            Directory.CreateDirectory(documents);
+            var before = Directory.GetFiles(documents, "Book*.xlsx");
+            Ui.Run(() =>
+            {
+                var query = QueryForm.CreateInstance(new MainForm(), StandIns.Domains());
+                query.Show();
+                Ui.Get<ComboBox>(query, "m_DomainCmbBox").SelectedItem = StandIns.Domain;
+                Ui.Get<RadioButton>(query, "m_GroupSelectionQueryRB").Checked = true;
+                Ui.Get<RadioButton>(query, "m_AllDirectorySearchRB").Checked = true;
+                Ui.Get<CheckBox>(query, "m_GroupNameCB").Checked = true;
+                Ui.Click(query, "m_ExecuteBtn_Click");
+                Ui.Click(query, "m_ExitBtn_Click");
+            }, f => StandIns.AnswerDatabaseDialog(f, false));
+            using (var book = new XLWorkbook(Directory.GetFiles(documents, "Book*.xlsx").Except(before).Single()))
+            {
+                var sales = book.Worksheet(1).Row(1).CellsUsed().Single(c => c.GetString() == "Sales").WorksheetColumn();
+                Assert.Contains("Sales", sales.CellsUsed().Skip(1).Select(c => c.GetString()));
+            }
         }
 
         static List<string> Search(string name, int radio, string compared, bool partial, StringCollection properties, ref List<string> notFound,

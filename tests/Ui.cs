@@ -90,12 +90,15 @@ namespace DirectoryGate.Tests
 
         public static string Logs { get { return System.IO.Path.Combine(Application.StartupPath, "Resources", "Logs"); } }
 
-        /// <summary>Connects the program to the database as the database dialog does, and loads the messages.</summary>
-        public static void Connect()
+        /// <summary>
+        /// Connects the program to the database as the database dialog does, and loads the messages;
+        /// a pool of one connection makes any connection that a call keeps open block the next one.
+        /// </summary>
+        public static void Connect(int pool = 100)
         {
             System.IO.Directory.CreateDirectory(Logs);
             System.IO.Directory.CreateDirectory(System.IO.Path.Combine(Application.StartupPath, "Resources", "HTML"));
-            DirectoryGateDO.CStr = new System.Data.SqlClient.SqlConnectionStringBuilder { DataSource = Server, InitialCatalog = "DirectoryGate", UserID = "sa", Password = "DirectoryGate" }.ConnectionString;
+            DirectoryGateDO.CStr = new System.Data.SqlClient.SqlConnectionStringBuilder { DataSource = Server, InitialCatalog = "DirectoryGate", UserID = "sa", Password = "DirectoryGate", MaxPoolSize = pool }.ConnectionString;
             HandleError.LoadErrorMsgs();
             bool known = false;
             using (var rdr = DirectoryGateDO.GetDomainsFromDB())

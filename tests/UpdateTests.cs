@@ -82,6 +82,8 @@ namespace DirectoryGate.Tests
             Assert.Equal(new[] { "1016" }, DirectoryTests.Codes(Update(1, "dana", "", "description", "")));
             Assert.Equal(new[] { "1017" }, DirectoryTests.Codes(Update(1, "dana", "", null, "x")));
             Assert.Equal(new[] { "1015" }, DirectoryTests.Codes(Update(1, "", "", "description", "x")));
+            // A file path left from another mode is no user name.
+            Assert.Equal(new[] { "1015" }, DirectoryTests.Codes(Update(1, "", ExcelTests.Workbook(ExcelTests.Rows("dana")), "description", "x")));
         }
     }
 }

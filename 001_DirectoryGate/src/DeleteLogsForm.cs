@@ -80,7 +80,10 @@ namespace DirectoryGate
                 if ((fi.LastWriteTime <= DateDelete) &&
                     ((fi.Extension.CompareTo(".TXT") == 0) || (fi.Extension.CompareTo(".txt") == 0)))
                 {
-                    fi.Delete();
+                    // A log that is in use or read-only is kept and noted in the application log;
+                    // the others are still deleted.
+                    try { fi.Delete(); }
+                    catch (Exception ex) { HandleError.InsertErrorToAppErrorList(ex.ToString()); }
                 }
             }
         }

@@ -45,6 +45,7 @@ namespace DirectoryGate
             {
                 _DefaultDomainPath = _SqlReader["DomainPath"].ToString().Trim();
             }
+            _SqlReader.Close();
 
             try
             {
@@ -145,10 +146,13 @@ namespace DirectoryGate
         **********************************************************/
         private void m_DomainCmbBox_KeyUp(object sender, KeyEventArgs e)
         {
-            // Any key released in the combo box clears typed text and warns. Only a choice from
-            // the drop-down list then remains as a valid value.
-            m_DomainCmbBox.Text = "";
-            HandleError.ShowError(1012);
+            // A key released in the combo box clears typed text that is no listed domain and warns.
+            // Only a choice from the drop-down list, with the mouse or the keys, remains valid.
+            if (m_DomainCmbBox.FindStringExact(m_DomainCmbBox.Text) < 0)
+            {
+                m_DomainCmbBox.Text = "";
+                HandleError.ShowError(1012);
+            }
         }
 
         /*********************************************************

@@ -213,6 +213,7 @@ namespace DirectoryGate
             {
                 PropertiesList.Add(PropReader["PropertyName"].ToString());
             }
+            PropReader.Close();
             if (PropertiesList.Count > 0)
             {
                 PropertiesList.Sort();

@@ -70,8 +70,8 @@ namespace DirectoryGate
         
         /// <summary>
         /// When the database is chosen, error messages load before the domain list so a failure
-        /// there can be reported. The splash then runs twice on that path and once otherwise, and
-        /// m_DomainsList stays null when no database was picked.
+        /// there can be reported. The splash runs once on either path, and m_DomainsList stays
+        /// null when no database was picked.
         /// </summary>
         private void InitProcs()
         {
@@ -82,6 +82,7 @@ namespace DirectoryGate
                 this.InitDomainList();
                 this.SplashScreenOperations();
             }
+            else
                 this.SplashScreenOperations();
         }
 
@@ -108,10 +109,12 @@ namespace DirectoryGate
             this.m_DomainsList = new List<string>();
             try
             {
-                SqlDataReader m_DomainList = DirectoryGateDO.GetDomainsFromDB();
-                while (m_DomainList.Read())
+                using (SqlDataReader m_DomainList = DirectoryGateDO.GetDomainsFromDB())
                 {
-                    this.m_DomainsList.Add(m_DomainList["DomainPath"].ToString().TrimEnd());
+                    while (m_DomainList.Read())
+                    {
+                        this.m_DomainsList.Add(m_DomainList["DomainPath"].ToString().TrimEnd());
+                    }
                 }
             }
             catch (Exception e) { HandleError.ErrorOperation(9998, e.ToString()); }

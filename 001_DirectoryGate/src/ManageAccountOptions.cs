@@ -415,6 +415,7 @@ namespace DirectoryGate
             {
                 DefDomainPath = sqlDR["DomainPath"].ToString().Trim();
             }
+            sqlDR.Close();
             try
 
             				{
@@ -495,7 +496,7 @@ namespace DirectoryGate
         }
 
         /// <summary>
-        /// Only one form exists at a time. The same instance is returned until the Exit button sets
+        /// Only one form exists at a time. The same instance is returned until closing the form sets
         /// m_MAO back to null.
         /// </summary>
         public static ManageAccountOptions CreateInstance(
@@ -804,8 +805,9 @@ namespace DirectoryGate
         private void ManageAccountOptions_FormClosing(object sender,
                                                 FormClosingEventArgs e)
         {
-            // Tells the parent that this form no longer exists, then writes any collected errors
-            // to a log file.
+            // Tells the parent that this form no longer exists, clears the static instance so the
+            // next CreateInstance builds a new form, then writes any collected errors to a log file.
+            m_MAO = null;
             m_Parent.m_MAOExist = false;
             WriteComponentLog();
         }

@@ -224,6 +224,7 @@ namespace DirectoryGate
             string DefDomStr = "";
             if (reader.HasRows)
             { DefDomStr = reader["DomainPath"].ToString().Trim(); }
+            reader.Close();
             try
             {
                 m_DomainCmbBox.Items.Clear();
@@ -299,10 +300,10 @@ namespace DirectoryGate
         {
             if (m_DomainPathTB.Text.Trim().CompareTo("") != 0)
             {           
-                // The shared list is updated before the database write, so it keeps the new path
-                // even if the write fails.
-                m_DomainsRefList.Add(m_DomainPathTB.Text);
+                // The shared list is updated after the database write, so a failed write adds no
+                // path.
                 DirectoryGateDO.WriteNewDomainToDB(m_DomainPathTB.Text, m_DefDomCB.Checked);
+                m_DomainsRefList.Add(m_DomainPathTB.Text);
             }
             else
             { HandleError.ShowError(1009); }            
@@ -328,7 +329,12 @@ namespace DirectoryGate
         }
 
         private void NewDomainForm_FormClosing(object sender, FormClosingEventArgs e)
-        { WriteComponentLog(); }
+        {
+            // Closed by any route, so the next CreateInstance builds a fresh window.
+            m_NDF = null;
+            m_Parent.m_NDFExist = false;
+            WriteComponentLog();
+        }
 
         private void WriteComponentLog()
         {

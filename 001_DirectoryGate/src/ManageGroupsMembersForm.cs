@@ -29,7 +29,7 @@ namespace DirectoryGate
 
         private UpdateSubMenu m_Parent;
         /// <summary>
-        /// Holds the single open instance; CreateInstance hands it out and the Exit button clears
+        /// Holds the single open instance; CreateInstance hands it out and closing the form clears
         /// it so the next request builds a fresh form.
         /// </summary>
         private static ManageGroupsMembersForm m_UGMF = null;
@@ -63,7 +63,7 @@ namespace DirectoryGate
             m_Parent = MyParent;
             m_DomainsList = DomLst;
             m_ProgramGlobalPath = Application.StartupPath;
-            m_GrpMmbrsComponenetErrorList = new List<string>();
+            m_GrpMmbrsComponenetErrorList = HandleError.GetGrpMmbrsComponenetErrorList;
             m_ObjectsList = new List<string>();
             m_GroupsList = new List<string>();
             m_FoundGroupsList = new List<string>();
@@ -96,6 +96,7 @@ namespace DirectoryGate
             {
                 DefDomain = rdr["DomainPath"].ToString().Trim();
             }
+            rdr.Close();
 
             try
             {
@@ -452,6 +453,9 @@ namespace DirectoryGate
 
         private void ManageGroupsMembersForm_FormClosing(object sender, FormClosingEventArgs e)
         {
+            // Closed by any route, so the next CreateInstance builds a fresh form.
+            m_UGMF = null;
+            m_Parent.m_MngGrpMmbrsExist = false;
             WriteComponentLog();
         }
 

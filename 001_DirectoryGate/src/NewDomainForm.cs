@@ -58,9 +58,9 @@ namespace DirectoryGate
         private void AddNewDomain()
         {
             // The list is the caller's own instance, so the new path shows up there; it is added
-            // before the database write runs.
-            m_DomainsRefList.Add(m_DomainPathTB.Text);
+            // after the database write, so a failed write adds nothing.
             m_SPF.WriteNewDomainToDB(m_DomainPathTB.Text, m_DefDomCB.Checked);
+            m_DomainsRefList.Add(m_DomainPathTB.Text);
             // Reached only when the database write does not throw.
             Close();
         }

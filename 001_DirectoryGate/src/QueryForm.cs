@@ -15,7 +15,7 @@ namespace DirectoryGate
 {
 	/// <summary>
 	/// Query window for one directory lookup run. Only one instance exists at a time: the
-	/// constructor is private and CreateInstance hands back the cached instance until Exit clears
+	/// constructor is private and CreateInstance hands back the cached instance until closing clears
 	/// it.
 	/// </summary>
 	public class QueryForm : Form
@@ -104,6 +104,7 @@ namespace DirectoryGate
 			if (DrLst.HasRows) {
 				DefDomain = DrLst["DomainPath"].ToString().Trim();
 			}
+			DrLst.Close();
 
 			try
 			{
@@ -202,8 +203,10 @@ namespace DirectoryGate
                 m_OpenFileDialog.InitialDirectory = str;
 			}
 
-            m_OpenFileDialog.ShowDialog();
-            m_InPathTB.Text = m_OpenFileDialog.FileName;
+            // A cancelled dialog leaves the typed path as it is.
+            if (m_OpenFileDialog.ShowDialog() == DialogResult.OK) {
+                m_InPathTB.Text = m_OpenFileDialog.FileName;
+            }
 		}
 
 
@@ -299,20 +302,23 @@ namespace DirectoryGate
 
 
         /// <summary>
-        /// Typed text is erased on each key release, so the domain can only be picked from the
-        /// list.
+        /// Typed text that is no listed domain is erased on each key release, so the domain can
+        /// only be picked from the list, with the mouse or the keys.
         /// </summary>
         private void m_DomainCmbBox_KeyUp(object sender, KeyEventArgs e)
         {
-            m_DomainCmbBox.Text = "";
-            HandleError.ShowError(1012);
+            if (m_DomainCmbBox.FindStringExact(m_DomainCmbBox.Text) < 0)
+            {
+                m_DomainCmbBox.Text = "";
+                HandleError.ShowError(1012);
+            }
         }
 
 
 		/// <summary>
 		/// After the Fields Selection dialog closes, the date filter checkbox is shown only if at
-		/// least one chosen property is in the date property list. The loop stops at the first
-		/// match.
+		/// least one chosen property is in the date property list, and unchecked when hidden. The
+		/// loop stops at the first match.
 		/// </summary>
 		private void m_DynamicFieldForm_MouseClick(object sender, MouseEventArgs e)
 		{
@@ -330,6 +336,7 @@ namespace DirectoryGate
                     }
                     Count++;
                 }
+                m_SetDatesSelectCB.Checked = m_SetDatesSelectCB.Checked && FoundDate;
                 m_SetDatesSelectCB.Visible = FoundDate;
                 PopulateSelectedDateFieldCombo();
 			}
@@ -582,6 +589,9 @@ namespace DirectoryGate
 		#region Query Box Component Log Generation
 		private void QueryForm_FormClosing(object sender, FormClosingEventArgs e)
 		{
+			// Closed by any route, so the next CreateInstance builds a new window.
+			m_QF = null;
+			m_Parent.m_QFExist = false;
 			// Write Components Errors Log.
 			WriteComponentLog();
 		}
@@ -671,6 +681,7 @@ namespace DirectoryGate
                 }
                 StrLst.Add(DrP["PropertyName"].ToString());
             }
+            DrP.Close();
         }
 
         #endregion

@@ -31,69 +31,75 @@ namespace DirectoryGate
         internal void WritePropertiesToDB(List<String> UserFields, String DomPath)
         {
 			// Retrieve the connection
-            SqlConnection Conn = new SqlConnection(m_CStr);
-            Conn.Open();
-			// Retrieve the relevant stored procedure
-            SqlCommand Cmd = new SqlCommand("spInsertNewADProperty", Conn);
-            Cmd.CommandType = CommandType.StoredProcedure;
-            // Parameter PropID
-            Cmd.Parameters.Add(new SqlParameter("@propID", 1));
-            // Parameter DomPath
-            Cmd.Parameters.Add(new SqlParameter("@DomPath", DomPath));
-			// Parameter PropName
-            Cmd.Parameters.Add(new SqlParameter("@PropNm", ""));
-            // Run the command for each property retrieved 
-            // from the AD 
-            foreach (String ADProps in UserFields)
+            using (SqlConnection Conn = new SqlConnection(m_CStr))
             {
-                // Index 2 is @PropNm because of the order of the Add calls above, so reordering
-                // them changes which parameter is set. The same command runs once per entry and
-                // only the name changes. An empty list writes nothing but still opens and closes
-                // the connection.
-                Cmd.Parameters[2].Value = ADProps;
-                Cmd.ExecuteNonQuery();
+                Conn.Open();
+				// Retrieve the relevant stored procedure
+                SqlCommand Cmd = new SqlCommand("spInsertNewADProperty", Conn);
+                Cmd.CommandType = CommandType.StoredProcedure;
+                // Parameter PropID
+                Cmd.Parameters.Add(new SqlParameter("@propID", 1));
+                // Parameter DomPath
+                Cmd.Parameters.Add(new SqlParameter("@DomPath", DomPath));
+				// Parameter PropName
+                Cmd.Parameters.Add(new SqlParameter("@PropNm", ""));
+                // Run the command for each property retrieved 
+                // from the AD 
+                foreach (String ADProps in UserFields)
+                {
+                    // Index 2 is @PropNm because of the order of the Add calls above, so reordering
+                    // them changes which parameter is set. The same command runs once per entry and
+                    // only the name changes. An empty list writes nothing but still opens and closes
+                    // the connection.
+                    Cmd.Parameters[2].Value = ADProps;
+                    Cmd.ExecuteNonQuery();
+                }
+                Conn.Close();
             }
-            Conn.Close();
         }
 
 		// Write a new AD domain to DB
         internal void WriteNewDomainToDB(String DomPath, Boolean DefaultDomain)
         {
 			// Retrieve the connection
-            SqlConnection Conn = new SqlConnection(m_CStr);
-            Conn.Open();
-			// Reset the current default domain when the new one is the default
-            if(DefaultDomain)
+            using (SqlConnection Conn = new SqlConnection(m_CStr))
             {
-                // This uses its own connection and finishes before the insert below, so the
-                // current default is reset before the new path is stored with @DefaultDom set.
-                ChangeDefaultDomain();
-            }
+                Conn.Open();
+				// Reset the current default domain when the new one is the default
+                if(DefaultDomain)
+                {
+                    // This uses its own connection and finishes before the insert below, so the
+                    // current default is reset before the new path is stored with @DefaultDom set.
+                    ChangeDefaultDomain();
+                }
 			
-			// Retrieve the relevant stored procedure
-            SqlCommand Cmd = new SqlCommand("spInsertNewDomainPath", Conn);
-            Cmd.CommandType = CommandType.StoredProcedure;
-			// Parameter DomId
-            Cmd.Parameters.Add(new SqlParameter("@DomID", 1));
-			// Parameter DomPath
-            Cmd.Parameters.Add(new SqlParameter("@DomPath", DomPath));
-			// Parameter DefaulDomain
-            Cmd.Parameters.Add(new SqlParameter("@DefaultDom", DefaultDomain));
-            Cmd.ExecuteNonQuery();
-            Conn.Close();
+				// Retrieve the relevant stored procedure
+                SqlCommand Cmd = new SqlCommand("spInsertNewDomainPath", Conn);
+                Cmd.CommandType = CommandType.StoredProcedure;
+				// Parameter DomId
+                Cmd.Parameters.Add(new SqlParameter("@DomID", 1));
+				// Parameter DomPath
+                Cmd.Parameters.Add(new SqlParameter("@DomPath", DomPath));
+				// Parameter DefaulDomain
+                Cmd.Parameters.Add(new SqlParameter("@DefaultDom", DefaultDomain));
+                Cmd.ExecuteNonQuery();
+                Conn.Close();
+            }
         }
 
 		// Updates the SQL to the default domain 
         private void ChangeDefaultDomain()
         {
-            SqlConnection Conn = new SqlConnection(m_CStr);
-            Conn.Open();
+            using (SqlConnection Conn = new SqlConnection(m_CStr))
+            {
+                Conn.Open();
 			
-            // This procedure is called with no parameters.
-            SqlCommand Cmd = new SqlCommand("spSetDomainDefault", Conn);
-            Cmd.CommandType = CommandType.StoredProcedure;
-            Cmd.ExecuteNonQuery();
-            Conn.Close();
+                // This procedure is called with no parameters.
+                SqlCommand Cmd = new SqlCommand("spSetDomainDefault", Conn);
+                Cmd.CommandType = CommandType.StoredProcedure;
+                Cmd.ExecuteNonQuery();
+                Conn.Close();
+            }
         }
 		
 		// Gets the pathes of the AD domains from DB
@@ -104,8 +110,8 @@ namespace DirectoryGate
             SqlCommand Cmd = new SqlCommand("spGetDomainsList", Conn);
             Cmd.CommandType = CommandType.StoredProcedure;
             // The reader needs its connection open, so the connection is not closed here. The
-            // caller owns the reader.
-            SqlDataReader Reader = Cmd.ExecuteReader();
+            // caller owns the reader, and closing it closes the connection.
+            SqlDataReader Reader = Cmd.ExecuteReader(CommandBehavior.CloseConnection);
             return Reader;
         }
 		
@@ -116,7 +122,7 @@ namespace DirectoryGate
             Conn.Open();
             SqlCommand Cmd = new SqlCommand("spGetMsgs", Conn);
             Cmd.CommandType = CommandType.StoredProcedure;
-            SqlDataReader Reader = Cmd.ExecuteReader();
+            SqlDataReader Reader = Cmd.ExecuteReader(CommandBehavior.CloseConnection);
             // Same open-connection rule as GetDomainsFromDB.
             return Reader;
         }
@@ -129,7 +135,7 @@ namespace DirectoryGate
             SqlCommand Cmd = new SqlCommand("spGetPropertiesList", Conn);
             Cmd.CommandType = CommandType.StoredProcedure;
             Cmd.Parameters.Add(new SqlParameter("@DomPath", DomPath));
-            SqlDataReader Reader = Cmd.ExecuteReader();
+            SqlDataReader Reader = Cmd.ExecuteReader(CommandBehavior.CloseConnection);
             return Reader;
         }
 		
@@ -141,7 +147,7 @@ namespace DirectoryGate
             Conn.Open();
             SqlCommand Cmd = new SqlCommand("spGetDatesPropertiesList", Conn);
             Cmd.CommandType = CommandType.StoredProcedure;
-            SqlDataReader Reader = Cmd.ExecuteReader();
+            SqlDataReader Reader = Cmd.ExecuteReader(CommandBehavior.CloseConnection);
             return Reader;
         }
 		
@@ -154,7 +160,7 @@ namespace DirectoryGate
             SqlCommand Cmd =
                    new SqlCommand("spGetUnformatedDatesPropertiesList", Conn);
             Cmd.CommandType = CommandType.StoredProcedure;
-            SqlDataReader Reader = Cmd.ExecuteReader();
+            SqlDataReader Reader = Cmd.ExecuteReader(CommandBehavior.CloseConnection);
             return Reader;
         }
 
@@ -165,7 +171,7 @@ namespace DirectoryGate
             Conn.Open();
             SqlCommand Cmd = new SqlCommand("spGetDefaultDomain", Conn);
             Cmd.CommandType = CommandType.StoredProcedure;
-            SqlDataReader Reader = Cmd.ExecuteReader();
+            SqlDataReader Reader = Cmd.ExecuteReader(CommandBehavior.CloseConnection);
             return Reader;
         }
     }

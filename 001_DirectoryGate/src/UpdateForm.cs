@@ -81,6 +81,7 @@ namespace DirectoryGate
             // TrimEnd(null) trims trailing whitespace.
             m_DomainADPath = m_DomainCmbBox.SelectedItem.ToString().TrimEnd(null);
             //Update Properties combo box with existing properties by domain name
+            m_ADFullPropertyLst.Clear();
             CheckProperties(ref m_ADFullPropertyLst);
             // With no properties stored for the domain, the combo falls back to four basic
             // attributes after the error is shown.
@@ -107,10 +108,11 @@ namespace DirectoryGate
         {
             SqlDataReader queryResultReader = null;
             queryResultReader = m_SPF.GetDefaultDomain();
-            // Assumes the default-domain query returns at least one row; the first row's
-            // DomainPath picks the preselected domain.
+            // The first row's DomainPath picks the preselected domain; with no row nothing is
+            // preselected.
             queryResultReader.Read();
-            string defDomain = queryResultReader["DomainPath"].ToString().Trim();
+            string defDomain = queryResultReader.HasRows ? queryResultReader["DomainPath"].ToString().Trim() : "";
+            queryResultReader.Close();
             //Set Domains combo box
             try
             {
@@ -172,9 +174,9 @@ namespace DirectoryGate
                 }
                 m_OpenFileDialog.InitialDirectory = Temp;
             }
-            m_OpenFileDialog.ShowDialog();
-            // When the dialog is cancelled, FileName keeps its last value, which may be empty.
-            m_InPathTB.Text = m_OpenFileDialog.FileName;
+            // A cancelled dialog leaves the typed path as it is.
+            if (m_OpenFileDialog.ShowDialog() == DialogResult.OK)
+                m_InPathTB.Text = m_OpenFileDialog.FileName;
         }
 
         private void RB_CheckedChanged(object sender, EventArgs e)
@@ -299,10 +301,13 @@ namespace DirectoryGate
         //Disable Key Board Input
         private void m_DomainCmbBox_KeyUp(Object sender, KeyEventArgs e)
         {
-            // Typing in the domain box is refused; the text is cleared after every key so only
-            // listed domains can be picked.
-            m_DomainCmbBox.Text = "";
-            m_ShowErrorFunction(1012);
+            // Typing in the domain box is refused; text that is no listed domain is cleared, so only
+            // listed domains can be picked, with the mouse or the keys.
+            if (m_DomainCmbBox.FindStringExact(m_DomainCmbBox.Text) < 0)
+            {
+                m_DomainCmbBox.Text = "";
+                m_ShowErrorFunction(1012);
+            }
         }
 
         private void WriteComponentLog()
@@ -581,6 +586,7 @@ namespace DirectoryGate
             {
                 StrLst.Add(queryResultReader["PropertyName"].ToString());
             }
+            queryResultReader.Close();
         }
 
         private void PopulateProperties(ref List<String> StrLst)
@@ -663,23 +669,29 @@ namespace DirectoryGate
                             // Each account is committed on its own; an exception here stops the
                             // loop, leaving earlier users changed and later ones untouched.
                             UpdateEntry.CommitChanges();
+                            UpdateEntry.Dispose();
                         }
                         else
                         {
                             NotFoundList.Add(Login);
                         }
                     }
-                    // The logs are written only after the whole list is processed, and only when
-                    // they have entries.
+                }
+                catch (Exception err)
+                {
+                    ErrorOperation(1018, err.ToString());
+                }
+                finally
+                {
+                    // The logs are written after the list is processed, or stopped by an error, so
+                    // the old values of the users already changed are kept; only logs with entries.
                     if (LogOldValue.Count > 0)
                         WriteOldValuesLog(LogOldValue, NowDateTime);
                     //
                     if (NotFoundList.Count > 0)
                         CreateUpdateLog(NotFoundList, NowDateTime);
-                }
-                catch (Exception err)
-                {
-                    ErrorOperation(1018, err.ToString());
+                    DirSearcher.Dispose();
+                    DirEntry.Dispose();
                 }
             }
         }
@@ -782,7 +794,7 @@ namespace DirectoryGate
                 {
                     Rslt = 1;
                 }
-                else if (m_DomainCmbBox.SelectedItem.ToString().Trim().CompareTo("") == 0)
+                else if ((m_DomainCmbBox.SelectedItem == null) || (m_DomainCmbBox.SelectedItem.ToString().Trim().CompareTo("") == 0))
                 {
                     Rslt = 2;
                 }

@@ -109,6 +109,7 @@ namespace DirectoryGate
             this.ShowInTaskbar = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
             this.Text = "DirectoryGate Update Sub Menu";
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.UpdateSubMenu_FormClosing);
             this.ResumeLayout(false);
             this.PerformLayout();
         }

@@ -181,8 +181,9 @@ namespace DirectoryGate
 
         private void UpdateSubMenu_FormClosing(object sender, FormClosingEventArgs e)
         {
-            // Also runs when the form closes by any route other than Exit, so the parent's flag is
-            // always cleared.
+            // Also runs when the form closes by any route other than Exit, so the static reference
+            // and the parent's flag are always cleared.
+            UpdateSubMenu.m_USM = null;
             m_Parent.m_UFExist = false;
         }
     }

@@ -14,7 +14,7 @@ namespace DirectoryGate
 
         /// <summary>
         /// Holds the only open instance of this form. CreateInstance returns it while it is set,
-        /// and the Exit button clears it so that the next call builds a new form.
+        /// and closing the form clears it so that the next call builds a new form.
         /// </summary>
         private static UpdateUserDetailsForm m_UUDF;
 
@@ -85,6 +85,7 @@ namespace DirectoryGate
             {
                 findDefault = DReader["DomainPath"].ToString().Trim();
             }
+            DReader.Close();
 
             try
             {
@@ -140,9 +141,11 @@ namespace DirectoryGate
                 }
                 m_OpenFileDialog.InitialDirectory = InitialPath;
             }
-            m_OpenFileDialog.ShowDialog();
-            // The text box is overwritten with FileName even when the dialog is cancelled.
-            m_InPathTB.Text = m_OpenFileDialog.FileName;
+            // A cancelled dialog leaves the typed path as it is.
+            if (m_OpenFileDialog.ShowDialog() == DialogResult.OK)
+            {
+                m_InPathTB.Text = m_OpenFileDialog.FileName;
+            }
         }
         
         private void RB_CheckedChanged(object sender, EventArgs e)
@@ -250,8 +253,8 @@ namespace DirectoryGate
                 }
                 else
                 {
-                    // An empty user list, whether from the file or from an empty user name, is
-                    // reported as an Excel error, and no directory update is made.
+                    // An empty user list from the file is reported as an Excel error, and no
+                    // directory update is made.
                     ErrorOperation(1019, "Excel Error...\n");
                 }
                 // Clearing the lists after every run, including a failed one, keeps values from
@@ -272,10 +275,13 @@ namespace DirectoryGate
 
         private void m_DomainCmbBox_KeyUp(object sender, KeyEventArgs e)
         {
-            // Anything typed into the domain box is wiped, so a domain can only be chosen from the
-            // list.
-            m_DomainCmbBox.Text = "";
-            HandleError.ShowError(1012);
+            // Text typed into the domain box that is no listed domain is wiped, so a domain can only
+            // be chosen from the list, with the mouse or the keys.
+            if (m_DomainCmbBox.FindStringExact(m_DomainCmbBox.Text) < 0)
+            {
+                m_DomainCmbBox.Text = "";
+                HandleError.ShowError(1012);
+            }
         }
 
         private void ExecuteProperties(bool PropState)
@@ -294,6 +300,9 @@ namespace DirectoryGate
 
         private void QueryForm_FormClosing(object sender, FormClosingEventArgs e)
         {
+            // Closed by any route, so the next CreateInstance builds a new form.
+            m_UUDF = null;
+            m_Parent.m_UUFExist = false;
             WriteComponentLog();
         }
 
@@ -312,6 +321,7 @@ namespace DirectoryGate
             {
                  StrLst.Add(PropertyReader["PropertyName"].ToString());
             }
+            PropertyReader.Close();
         }
 
         private void PopulateProperties(ref List<string> StrLst)
@@ -374,7 +384,7 @@ namespace DirectoryGate
         }
 
         /// <summary>
-        /// Returns 0 when the input is valid, 1 when both the file path and the user name are
+        /// Returns 0 when the input is valid, 1 when the user name (mode 1) or the file path is
         /// empty, 2 when there is no domain, 3 when the new value is empty and 4 when there is no
         /// property. Later checks overwrite earlier ones, so code 4 takes precedence over 3, and 3
         /// over 1 or 2.
@@ -384,9 +394,9 @@ namespace DirectoryGate
             int Ans  = 0;
             if ((m_OpMode == 1) || (m_OpMode == 2) || (m_OpMode == 3) || (m_OpMode == 4))
             {
-                // The run passes when either text box is filled, whatever the mode, so mode 1 with
-                // only a file path still passes this check.
-                if ((m_InPathTB.Text.Trim().CompareTo("") == 0) && (m_UpdateUserTB.Text.Trim().CompareTo("") == 0))
+                // Mode 1 needs the user name and the file modes the file path; the box of the other
+                // modes is hidden and may still hold text.
+                if (((m_OpMode == 1) ? m_UpdateUserTB.Text : m_InPathTB.Text).Trim().CompareTo("") == 0)
                 {
                     Ans = 1;
                 }

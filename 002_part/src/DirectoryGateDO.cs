@@ -147,8 +147,8 @@ public static class DirectoryGateDO
     }
 
     /// <summary>
-    /// Returns true only if Open succeeds; any exception, including a null or malformed connection
-    /// string, yields false.
+    /// Returns true only if Open succeeds, and closes the connection again; any exception,
+    /// including a null or malformed connection string, yields false.
     /// </summary>
     public static bool CheckDBConnection()
     {
@@ -157,6 +157,7 @@ public static class DirectoryGateDO
         {
             SqlConnection SqlConnectionTest = new SqlConnection(m_CStr);
             SqlConnectionTest.Open();
+            SqlConnectionTest.Close();
             isConnection = true;
         }
         catch { }

@@ -56,12 +56,13 @@ public static class HandleError
             int i;
 
             // Code 9999 is kept for when the error list itself could not be loaded, so it gets a
-            // fixed text and never touches m_FileErrorsList.
-            if (ErrCode != 9999)
+            // fixed text and never touches m_FileErrorsList; so does any code while that list is
+            // empty.
+            if (ErrCode != 9999 && m_FileErrorsList.Count > 0)
             {
                 // Used as the message when the code is not in the list: the text of the last
-                // loaded pair. This needs at least one loaded pair, or the index is out of range.
-                EchoStr = m_FileErrorsList[m_FileErrorsList.Count - 2];
+                // loaded pair.
+                EchoStr = m_FileErrorsList[m_FileErrorsList.Count - 1];
 
                 searching = true;
                 // The list alternates code, text, code, text, so the loop steps by two from the
@@ -73,7 +74,8 @@ public static class HandleError
                     {
                         // Codes below 2000 or above 9000 show as errors and codes 2001 to 2999 as
                         // information. Exactly 2000 and 3000 to 9000 get neither branch, so no
-                        // title or icon is set for them.
+                        // title, icon or prefix is set for them.
+                        EchoStr = "";
                         if (ErrCode < 2000 || ErrCode > 9000)
                         {
                             TitleStr = "ERROR";
@@ -94,7 +96,7 @@ public static class HandleError
                     }
                 }
             }
-            else if (ErrCode == 9999)
+            else
             {
                 TitleStr = "ERROR";
                 msgbxicon = MessageBoxIcon.Error;
@@ -120,14 +122,15 @@ public static class HandleError
             m_FileErrorsList = new List<string>();
             try
             {
-                SqlDataReader DBErrsReader = DirectoryGateDO.GetErrorsFromDB();
-
-                while (DBErrsReader.Read())
+                using (SqlDataReader DBErrsReader = DirectoryGateDO.GetErrorsFromDB())
                 {
-                    // Each row adds two entries, code first and then text, which is the layout
-                    // ShowError relies on.
-                    m_FileErrorsList.Add(DBErrsReader["MsgID"].ToString());
-                    m_FileErrorsList.Add(DBErrsReader["MsgText"].ToString());
+                    while (DBErrsReader.Read())
+                    {
+                        // Each row adds two entries, code first and then text, which is the layout
+                        // ShowError relies on.
+                        m_FileErrorsList.Add(DBErrsReader["MsgID"].ToString());
+                        m_FileErrorsList.Add(DBErrsReader["MsgText"].ToString());
+                    }
                 }
             }
             catch (Exception execption)
@@ -368,8 +371,8 @@ public static class HandleError
     /// </summary>
     private static string m_ProgramGlobalPath = Application.StartupPath;
     /// <summary>
-    /// Starts empty until LoadErrorMsgs runs. ShowError with any code other than 9999 needs it
-    /// loaded first.
+    /// Starts empty until LoadErrorMsgs runs. Until then ShowError tells, for any code, that the
+    /// list could not be loaded.
     /// </summary>
     private static List<String> m_FileErrorsList = new List<string>();                  // Declaration for the Error list list<string>
     private static List<String> m_AppErrorList = new List<String>();                    // Application Error Entries

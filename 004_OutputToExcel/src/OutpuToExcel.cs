@@ -88,6 +88,8 @@ namespace OutputToExcel
                                                                                  false, false, 0, true, 1, 0);
 
                     //selecting the sheet that has all the relevant input data, fail if there is no such sheet
+                    // (no sheet of an earlier workbook is kept for it)
+                    m_ActiveWorkSheet = null;
                     try
                     {
                         // Input must be on a sheet named "DATA"; without it no logins are read and
@@ -125,7 +127,8 @@ namespace OutputToExcel
         {
             Excel.Workbook XLBook = m_InputWorkBook;
 
-            m_ResultWorkSheet = new Excel.WorksheetClass();
+            // A worksheet can't be created on its own; CreateOutputSheet adds the new one below.
+            m_ResultWorkSheet = null;
 
             // Output operation start: create output sheet and set its direction
            

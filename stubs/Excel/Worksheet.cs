@@ -23,8 +23,11 @@ namespace Microsoft.Office.Interop.Excel
         private readonly WorkbookClass m_Book;
         private readonly IXLWorksheet m_Ws;
 
-        /// <summary>A sheet in no workbook of the caller's (it lives in a private, never-saved workbook).</summary>
-        public WorksheetClass() : this(null, new XLWorkbook().AddWorksheet("Sheet1")) { }
+        /// <summary>As in Excel, a worksheet can't be created on its own: only a workbook's Sheets.Add makes one.</summary>
+        public WorksheetClass()
+        {
+            throw new COMException("Retrieving the COM class factory for component with CLSID {00020820-0000-0000-C000-000000000046} failed due to the following error: 80040154 Class not registered.", unchecked((int)0x80040154));
+        }
 
         internal WorksheetClass(WorkbookClass book, IXLWorksheet ws) { m_Book = book; m_Ws = ws; }
 
