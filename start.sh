@@ -3,7 +3,7 @@
 # running and then the program (on the X display in $DISPLAY).
 set -eu
 cd "$(dirname "${BASH_SOURCE[0]}")"
-EXE=001_DirectoryGate/bin/Debug/net48/DirectoryGate.exe
+EXE=DirectoryGate/bin/Debug/net48/DirectoryGate.exe
 [ -f "$EXE" ] || dotnet build DirectoryGate.slnx -nologo -v q
 bash stubs/start.sh
 export MONO_IOMAP=all PATH="$PWD/stubs/programs:$PATH"

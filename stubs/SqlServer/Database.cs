@@ -36,7 +36,7 @@ namespace SqlServerStub
         {
             bool isNew = !File.Exists(dataFile);
             if (isNew && scriptPath == null)
-                throw new Exception("no setup script found (002_part/DirectoryGate.sql)");
+                throw new Exception("no setup script found (DirectoryGateDO/DirectoryGate.sql)");
             m_Conn = new SqliteConnection("Data Source=" + dataFile);
             m_Conn.Open();
             if (isNew)

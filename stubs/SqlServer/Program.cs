@@ -3,7 +3,7 @@
 //
 // Usage: SqlServer <dataFile> [port] [scriptPath]
 //   port defaults to 1433.
-//   scriptPath defaults to 002_part/DirectoryGate.sql, looked for in the folders above the
+//   scriptPath defaults to DirectoryGateDO/DirectoryGate.sql, looked for in the folders above the
 //   program's own folder first, then in the current directory and the folders above it.
 //   The script is run only when dataFile does not exist yet.
 using System;
@@ -63,7 +63,7 @@ namespace SqlServerStub
 
         static string FindScript()
         {
-            string rel = Path.Combine("002_part", "DirectoryGate.sql");
+            string rel = Path.Combine("DirectoryGateDO", "DirectoryGate.sql");
             foreach (string start in new[] { AppContext.BaseDirectory, Directory.GetCurrentDirectory() })
             {
                 DirectoryInfo dir = new DirectoryInfo(start);

@@ -1,5 +1,5 @@
 -- DirectoryGate database: tables, seed data and the stored procedures that
--- 002_part/src/DirectoryGateDO.cs calls. Run it in the DirectoryGate database.
+-- DirectoryGateDO/DirectoryGateDO.cs calls. Run it in the DirectoryGate database.
 -- Kept to plain T-SQL (no IDENTITY, IF, variables or TOP) so that the SQL Server
 -- stand-in in stubs/SqlServer can load it into SQLite as well.
 -- Every statement ends with ';' and every procedure is its own batch (GO).
