@@ -25,7 +25,7 @@ namespace DirectoryGate
         private string m_ProgramGlobalPath;
         private List<String> m_DomainsRefList;
         private List<String> m_DomainsMngrComponenetErrorList;
-        private bool b;
+        private bool m_IsGood;
 
 
         protected override void Dispose(bool disposing)
@@ -177,15 +177,15 @@ namespace DirectoryGate
             this.ShowInTaskbar = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
             this.Text = "DirectoryGate Manage Domains List";
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(NewDomainForm_FormClosing);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(ManageDomainsForm_FormClosing);
             this.ResumeLayout(false);
             this.PerformLayout();
         }
 
         public Boolean m_Good
         {
-            get { return b; }
-            set { b = value; }
+            get { return m_IsGood; }
+            set { m_IsGood = value; }
         }
         #region Windows Form Designer generated code
         private System.ComponentModel.IContainer components = null;
@@ -328,7 +328,7 @@ namespace DirectoryGate
             HandleError.ShowError(MsgNmbr);
         }
 
-        private void NewDomainForm_FormClosing(object sender, FormClosingEventArgs e)
+        private void ManageDomainsForm_FormClosing(object sender, FormClosingEventArgs e)
         {
             // Closed by any route, so the next CreateInstance builds a fresh window.
             m_NDF = null;

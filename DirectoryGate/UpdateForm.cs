@@ -563,7 +563,7 @@ namespace DirectoryGate
                 UseWaitCursor = true;
         }
 
-        private void QueryForm_FormClosing(object sender, FormClosingEventArgs e)
+        private void UpdateForm_FormClosing(object sender, FormClosingEventArgs e)
         {
             WriteComponentLog();
         }

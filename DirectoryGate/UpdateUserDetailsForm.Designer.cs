@@ -337,7 +337,7 @@ namespace DirectoryGate
             this.ShowInTaskbar = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
             this.Text = "DirectoryGate User Updates";
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.QueryForm_FormClosing);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.UpdateUserDetailsForm_FormClosing);
             this.ResumeLayout(false);
             this.PerformLayout();
         }

@@ -298,7 +298,7 @@ namespace DirectoryGate
             m_XLDataLst.Clear();
         }
 
-        private void QueryForm_FormClosing(object sender, FormClosingEventArgs e)
+        private void UpdateUserDetailsForm_FormClosing(object sender, FormClosingEventArgs e)
         {
             // Closed by any route, so the next CreateInstance builds a new form.
             m_UUDF = null;
