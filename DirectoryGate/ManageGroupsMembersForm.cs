@@ -290,8 +290,8 @@ namespace DirectoryGate
             BuildSearchString(1);
             BuildSearchString(2);
 
-            ActiveDirectoryDO.ActiveDirectoryDO.SearchObjectsInActiveDirectory(m_DomainADPath, 1, m_SearchStringObj, ref m_FoundObjList);
-            ActiveDirectoryDO.ActiveDirectoryDO.SearchObjectsInActiveDirectory(m_DomainADPath, 2, m_SearchStringGrp, ref m_FoundGroupsList);
+            ActiveDirectoryDO.ActiveDirectoryDO.SearchObjectsInActiveDirectory(m_DomainADPath, (int)ADLists.Users, m_SearchStringObj, ref m_FoundObjList);
+            ActiveDirectoryDO.ActiveDirectoryDO.SearchObjectsInActiveDirectory(m_DomainADPath, (int)ADLists.Groups, m_SearchStringGrp, ref m_FoundGroupsList);
 
             // Both searches must return results before anything is shown. Otherwise the flags stay
             // false and code 1027 is reported after 1023.

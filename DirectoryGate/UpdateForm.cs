@@ -6,6 +6,7 @@ using System.Drawing;
 using System.Runtime.InteropServices;
 using System.Text;
 using System.Windows.Forms;
+using ErrorHandling;
 
 using Excel = Microsoft.Office.Interop.Excel;
 
@@ -450,19 +451,19 @@ namespace DirectoryGate
                     }
                     else
                     {
-                        ErrorOperation(1003, "");
+                        ErrorOperation((int)ErrorCodes.SHEET_INPUT_SELECT_ERROR, "");
                     }
                 }
                 catch (Exception err)
                 {
-                    ErrorOperation(1003, err.ToString());
+                    ErrorOperation((int)ErrorCodes.COPY_INPUT_EXCEL_FILE_ERROR, err.ToString());
                 }
                 excelApp.Quit();
             }
             else
             {
                 //Not enough memory to run the application
-                ErrorOperation(1005, "\n");
+                ErrorOperation((int)ErrorCodes.CREATING_EXCEL_OBJ_FAILED, "\n");
             }
             return StrLst;
         }
@@ -488,7 +489,7 @@ namespace DirectoryGate
             }
             catch (Exception err)
             {
-                ErrorOperation(1004, err.ToString());
+                ErrorOperation((int)ErrorCodes.COLLECTING_INPUT_DAT_FAILED, err.ToString());
             }
             return LstUsers;
         }
@@ -523,7 +524,7 @@ namespace DirectoryGate
             }
             catch (Exception err)
             {
-                ErrorOperation(1004, err.ToString());
+                ErrorOperation((int)ErrorCodes.COLLECTING_INPUT_DAT_FAILED, err.ToString());
             }
             return LstUsers;
         }
@@ -548,7 +549,7 @@ namespace DirectoryGate
             }
             catch (Exception err)
             {
-                ErrorOperation(1004, err.ToString());
+                ErrorOperation((int)ErrorCodes.COLLECTING_INPUT_DAT_FAILED, err.ToString());
             }
             return LstADProperty;
         }
