@@ -693,8 +693,7 @@ namespace DirectoryGate
                 {
                     if (m_AcntExpiresRB.Checked)
                     {
-                        DateTime NewDate = m_ExpireDatePicker.Value;
-                        SetAccountExpirationDate(NewDate);
+                        SetAccountExpirationDate(m_ExpireDatePicker.Value);
                     }
                 }
             }
@@ -775,12 +774,8 @@ namespace DirectoryGate
         private void CheckDoubleItems()
         {//replace Double entry/object - to one of the founds
             List<string> NewList = new List<string>();
-            // OperationList refers to the same list object as m_ObjectsList, so the Clear and
-            // AddRange below update m_ObjectsList itself.
-            List<string> OperationList = null;//just tmp list in work. to avoid error when does the foreach, by deleting \ adding...
-            OperationList = m_ObjectsList;
             NewList.AddRange(m_ObjectsList);
-            foreach (string MyStr in OperationList)
+            foreach (string MyStr in m_ObjectsList)
             {
                 while (NewList.IndexOf(MyStr) > -1)
                 {
@@ -788,8 +783,8 @@ namespace DirectoryGate
                 }
                 NewList.Add(MyStr);
             }
-            OperationList.Clear();
-            OperationList.AddRange(NewList);
+            m_ObjectsList.Clear();
+            m_ObjectsList.AddRange(NewList);
         }
 
         /// <summary>

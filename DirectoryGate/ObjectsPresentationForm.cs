@@ -42,9 +42,8 @@ namespace DirectoryGate
         *******************************************************/
         private void InitTitle()
         {
-            Int32 num = m_SrcObjLst.Count;
             // Counts the source list, so after removals the heading shows the remaining number.
-            m_HeadLbl.Text = num.ToString() + " Objects Found...";
+            m_HeadLbl.Text = m_SrcObjLst.Count.ToString() + " Objects Found...";
         }
 
 

@@ -277,8 +277,7 @@ namespace DirectoryGate
                     // successful run leaves no log file.
                     if (NotFoundUsersList.Count > 0)
                     {
-                        string dateTime = DateTime.Now.ToString();
-                        CreateQueryLog(NotFoundUsersList, dateTime);
+                        CreateQueryLog(NotFoundUsersList, DateTime.Now.ToString());
                     }
                     // The workbook is only closed and the temp file deleted inside this block. A
                     // run that returns no names skips both calls.

@@ -111,8 +111,7 @@ namespace DirectoryGate
             Cmd.CommandType = CommandType.StoredProcedure;
             // The reader needs its connection open, so the connection is not closed here. The
             // caller owns the reader, and closing it closes the connection.
-            SqlDataReader Reader = Cmd.ExecuteReader(CommandBehavior.CloseConnection);
-            return Reader;
+            return Cmd.ExecuteReader(CommandBehavior.CloseConnection);
         }
 		
 		// Gets all the error messages from DB
@@ -122,9 +121,8 @@ namespace DirectoryGate
             Conn.Open();
             SqlCommand Cmd = new SqlCommand("spGetMsgs", Conn);
             Cmd.CommandType = CommandType.StoredProcedure;
-            SqlDataReader Reader = Cmd.ExecuteReader(CommandBehavior.CloseConnection);
             // Same open-connection rule as GetDomainsFromDB.
-            return Reader;
+            return Cmd.ExecuteReader(CommandBehavior.CloseConnection);
         }
 		
 		// Gets all the properties associate with a given domain
@@ -135,8 +133,7 @@ namespace DirectoryGate
             SqlCommand Cmd = new SqlCommand("spGetPropertiesList", Conn);
             Cmd.CommandType = CommandType.StoredProcedure;
             Cmd.Parameters.Add(new SqlParameter("@DomPath", DomPath));
-            SqlDataReader Reader = Cmd.ExecuteReader(CommandBehavior.CloseConnection);
-            return Reader;
+            return Cmd.ExecuteReader(CommandBehavior.CloseConnection);
         }
 		
 		// Gets all the Date properties
@@ -147,8 +144,7 @@ namespace DirectoryGate
             Conn.Open();
             SqlCommand Cmd = new SqlCommand("spGetDatesPropertiesList", Conn);
             Cmd.CommandType = CommandType.StoredProcedure;
-            SqlDataReader Reader = Cmd.ExecuteReader(CommandBehavior.CloseConnection);
-            return Reader;
+            return Cmd.ExecuteReader(CommandBehavior.CloseConnection);
         }
 		
 		// Gets all the unformated date properties
@@ -160,8 +156,7 @@ namespace DirectoryGate
             SqlCommand Cmd =
                    new SqlCommand("spGetUnformatedDatesPropertiesList", Conn);
             Cmd.CommandType = CommandType.StoredProcedure;
-            SqlDataReader Reader = Cmd.ExecuteReader(CommandBehavior.CloseConnection);
-            return Reader;
+            return Cmd.ExecuteReader(CommandBehavior.CloseConnection);
         }
 
 		// Gets the default AD domain
@@ -171,8 +166,7 @@ namespace DirectoryGate
             Conn.Open();
             SqlCommand Cmd = new SqlCommand("spGetDefaultDomain", Conn);
             Cmd.CommandType = CommandType.StoredProcedure;
-            SqlDataReader Reader = Cmd.ExecuteReader(CommandBehavior.CloseConnection);
-            return Reader;
+            return Cmd.ExecuteReader(CommandBehavior.CloseConnection);
         }
     }
 }

@@ -187,7 +187,7 @@ namespace DirectoryGate
             RadioButton Sdr = (RadioButton)sender;
             if (Sdr.Checked)
             {
-                string Name = ((RadioButton)sender).Name;
+                string Name = Sdr.Name;
                 if (Name.CompareTo(m_UpdateSpecificUser.Name) == 0) //single user
                 {
                     m_UpdateUserLbl.Visible = true;
@@ -419,7 +419,7 @@ namespace DirectoryGate
         private List<String> ConnectExcelFile()
         {
             List<String> StrLst = new List<string>();
-            Excel._Workbook inputBook = null;
+            Excel.Workbook inputBook = null;
             // Excel is started through COM for each run and quit afterwards, whether or not the
             // read succeeded.
             Excel.ApplicationClass excelApp = new Excel.ApplicationClass();
@@ -427,24 +427,24 @@ namespace DirectoryGate
             {
                 try
                 { //Import XL File
-                    inputBook = (Excel._Workbook)(excelApp.Workbooks.Open(m_InputXLPath,
+                    inputBook = excelApp.Workbooks.Open(m_InputXLPath,
                        0, false, 5, "", "", true, Microsoft.Office.Interop.Excel.XlPlatform.xlWindows, "\t", false,
-                       false, 0, true, 1, 0));
+                       false, 0, true, 1, 0);
                     //******
                     m_ActiveWorkSheet = (Excel.Worksheet)inputBook.Sheets["DATA"];
                     if (m_ActiveWorkSheet != null)
                     {
                         if ((m_OpMode == 2) || (m_OpMode == 3) || (m_OpMode == 4))
                         {
-                            StrLst = GetUserNames((Excel.Workbook)inputBook);
+                            StrLst = GetUserNames(inputBook);
                         }
                         if ((m_OpMode == 3) || (m_OpMode == 4))
                         {
-                            m_XLDataLst = GetUpdatedData((Excel.Workbook)inputBook);
+                            m_XLDataLst = GetUpdatedData(inputBook);
                         }
                         if (m_OpMode == 4)
                         {
-                            m_XLPropertyLst = GetADProperty((Excel.Workbook)inputBook);
+                            m_XLPropertyLst = GetADProperty(inputBook);
                         }
                         //Close The Excel File
                         inputBook.Close(true, Type.Missing, Type.Missing);

@@ -155,7 +155,7 @@ namespace DirectoryGate
             // Only the newly checked button sets the layout and m_OpMode.
             if (CheckedRB.Checked == true)
             {
-                string RBName = ((RadioButton)sender).Name;
+                string RBName = CheckedRB.Name;
                 if (RBName.CompareTo(m_UpdateSpecificUser.Name) == 0)
                 {
                     m_UpdateUserLbl.Visible    = true;  

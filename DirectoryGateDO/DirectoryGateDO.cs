@@ -102,48 +102,42 @@ public static class DirectoryGateDO
         DbCommand cmdDomList = sd.GetStoredProcCommand("spGetDomainsList");
         // The reader is returned still open and holds its connection; the caller must close or
         // dispose it to release that connection.
-        SqlDataReader sdr = (SqlDataReader)sd.ExecuteReader(cmdDomList);
-        return sdr;
+        return (SqlDataReader)sd.ExecuteReader(cmdDomList);
     }
 
     public static SqlDataReader GetErrorsFromDB()
     {
         SqlDatabase sd = new SqlDatabase(m_CStr);
         DbCommand cmdErrList = sd.GetStoredProcCommand("spGetMsgs"); 
-        SqlDataReader sdr = (SqlDataReader)sd.ExecuteReader(cmdErrList);
-        return sdr; 
+        return (SqlDataReader)sd.ExecuteReader(cmdErrList);
     }
     public static SqlDataReader GetAllPropertiesFromDB(string DomPath)
     {
         SqlDatabase sd = new SqlDatabase(m_CStr);
         DbCommand cmdPropList = sd.GetStoredProcCommand("spGetPropertiesList");
         sd.AddInParameter(cmdPropList, "DomPath", DbType.String, DomPath);
-        SqlDataReader sdr = (SqlDataReader)sd.ExecuteReader(cmdPropList);
-        return sdr;
+        return (SqlDataReader)sd.ExecuteReader(cmdPropList);
     }
 
     public static SqlDataReader GetDatesPropertiesFromDB()
     {
         SqlDatabase sd = new SqlDatabase(m_CStr);
         DbCommand cmdPropList = sd.GetStoredProcCommand("spGetDatesPropertiesList");
-        SqlDataReader sdr = (SqlDataReader)sd.ExecuteReader(cmdPropList);
-        return sdr;
+        return (SqlDataReader)sd.ExecuteReader(cmdPropList);
     }
 
     public static SqlDataReader GetUnformatedDatesPropertiesFromDB()
     {
         SqlDatabase sd = new SqlDatabase(m_CStr);
         DbCommand cmdPropList = sd.GetStoredProcCommand("spGetUnformatedDatesPropertiesList");
-        SqlDataReader sdr = (SqlDataReader)sd.ExecuteReader(cmdPropList);
-        return sdr;
+        return (SqlDataReader)sd.ExecuteReader(cmdPropList);
     }
 
     public static SqlDataReader GetDefaultDomain()
     {
         SqlDatabase sd = new SqlDatabase(m_CStr);
         DbCommand cmdPropList = sd.GetStoredProcCommand("spGetDefaultDomain");
-        SqlDataReader sdr = (SqlDataReader)sd.ExecuteReader(cmdPropList);
-        return sdr;
+        return (SqlDataReader)sd.ExecuteReader(cmdPropList);
     }
 
     /// <summary>

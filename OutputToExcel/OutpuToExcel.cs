@@ -21,7 +21,7 @@ namespace OutputToExcel
         static Excel.Workbook ExcelWorkbook;
         public static void removeResultWorkSheer()
         {
-            (m_ResultWorkSheet as Excel._Worksheet).Delete();
+            m_ResultWorkSheet.Delete();
         }
 
         public static Excel.Workbook InputWorkBook
@@ -50,7 +50,7 @@ namespace OutputToExcel
                         // of the new workbook.
                         if (!xlSheet.Name.Contains("RESULTS_")) // we have created this sheet
                         {
-                            (xlSheet as Excel._Worksheet).Delete();
+                            xlSheet.Delete();
                         }
                         iSheetsCount--;
                         // Sheets are 1-based, so index 0 must not be read.
@@ -125,21 +125,19 @@ namespace OutputToExcel
 
         public static List<string> StartProcess()
         {
-            Excel.Workbook XLBook = m_InputWorkBook;
-
             // A worksheet can't be created on its own; CreateOutputSheet adds the new one below.
             m_ResultWorkSheet = null;
 
             // Output operation start: create output sheet and set its direction
            
-            bool bDisplayLeft = (m_ActiveWorkSheet as Excel._Worksheet).DisplayRightToLeft; // Set the language of the output sheet
+            bool bDisplayLeft = m_ActiveWorkSheet.DisplayRightToLeft; // Set the language of the output sheet
 
             //  Collecting input data 
             List<string> Users = new List<string>();
 
             // Input is only collected once the output sheet exists; if creation fails, an empty
             // list is returned.
-            if (CreateOutputSheet(XLBook, bDisplayLeft))
+            if (CreateOutputSheet(m_InputWorkBook, bDisplayLeft))
             {
                 int excelReadUsrsRow = 1;
                 object excelReadARow = 1, excelReadAColumn = 1;
@@ -149,9 +147,9 @@ namespace OutputToExcel
                     string UserLogin = "";
                     // Reads column A from row 1 down and stops at the first empty cell; blank rows
                     // therefore end the list early.
-                    while ((m_ActiveWorkSheet as Excel._Worksheet).Cells[excelReadARow, excelReadAColumn].Value2 != null) //Reading loop
+                    while (m_ActiveWorkSheet.Cells[excelReadARow, excelReadAColumn].Value2 != null) //Reading loop
                     {
-                        UserLogin = (m_ActiveWorkSheet as Excel._Worksheet).Cells[excelReadARow, excelReadAColumn].Value2.ToString(); //take admin login
+                        UserLogin = m_ActiveWorkSheet.Cells[excelReadARow, excelReadAColumn].Value2.ToString(); //take admin login
                         Users.Add(UserLogin);
                         excelReadUsrsRow++;
                         excelReadARow = excelReadUsrsRow;
@@ -169,8 +167,7 @@ namespace OutputToExcel
 
         public static void StopProcess()
         {
-            Excel.Workbook XLBook = m_InputWorkBook;
-            XLBook.Close(true, Type.Missing, Type.Missing);
+            m_InputWorkBook.Close(true, Type.Missing, Type.Missing);
         }
 
 
@@ -259,8 +256,8 @@ namespace OutputToExcel
 
                 // Adds one worksheet; it becomes the single result sheet all later writes go to.
                 m_ResultWorkSheet = (Excel.Worksheet)AllWorkBook.Worksheets.Add(System.Type.Missing, System.Type.Missing, 1, Excel.XlSheetType.xlWorksheet);
-                (m_ResultWorkSheet as Excel._Worksheet).Name = "RESULTS_" + m_ResultSheetCounter.ToString();
-                (m_ResultWorkSheet as Excel._Worksheet).DisplayRightToLeft = DisplayLanguage;
+                m_ResultWorkSheet.Name = "RESULTS_" + m_ResultSheetCounter.ToString();
+                m_ResultWorkSheet.DisplayRightToLeft = DisplayLanguage;
                 // Row 1 holds one login per column, so the whole header row up to column IV is
                 // styled before any data is written.
                 m_ResultWorkSheet.get_Range("A1", "IV1").Font.Bold = true;
