@@ -384,8 +384,7 @@ namespace DirectoryGate
         private List<string> m_ObjectsList;
         private List<string> m_DomainsList;
 
-        private ManageAccountOptions(UpdateSubMenu MyParent,
-                                                		List<string> DomLst)
+        private ManageAccountOptions(UpdateSubMenu MyParent, List<string> DomLst)
         {
             InitializeComponent();
             m_Parent = MyParent;
@@ -417,8 +416,7 @@ namespace DirectoryGate
             }
             sqlDR.Close();
             try
-
-            				{
+            {
                 m_DomainCmbBox.Items.Clear();
                 int ind = 0;
                 foreach (string tmpString in m_DomainsList)
@@ -499,9 +497,7 @@ namespace DirectoryGate
         /// Only one form exists at a time. The same instance is returned until closing the form sets
         /// m_MAO back to null.
         /// </summary>
-        public static ManageAccountOptions CreateInstance(
-                                            UpdateSubMenu MyParent,
-                                            		List<string> DomLst)
+        public static ManageAccountOptions CreateInstance(UpdateSubMenu MyParent, List<string> DomLst)
         {
             if (m_MAO == null)
             {
